@@ -1,0 +1,7 @@
+namespace Util.Browser
+{
+    public enum BrowserType
+    {
+        InternetExplorer
+    }
+}
