@@ -45,17 +45,17 @@ public class CookieWatcherTests
     }
 
     [Fact]
-    public void RemovesTheChosenCookiesAndForgetsTheBaseline()
+    public void RemovesTheChosenCookiesAndKeepsTheRestAsTheBaseline()
     {
         Write("a.txt", "a", "b");
         Write("c.txt", "c");
         CookieWatcher watcher = Watcher();
         watcher.OnTimer();
         watcher.RemoveNewCookies(watcher.NewCookies.Where(cookie => cookie.Id != "b@x/").ToList());
-        Assert.False(File.Exists(Path.Combine(folder, "baseline")));
         Assert.False(File.Exists(Path.Combine(folder, "c.txt")));
+        Assert.Equal("b@x/", File.ReadAllText(Path.Combine(folder, "baseline")).Trim());
         watcher.OnTimer();
-        Assert.Equal("b@x/", Ids(watcher));
+        Assert.Null(watcher.NewCookies);
     }
 
     [Fact]

@@ -80,8 +80,9 @@ namespace PrivacyMaster.Engine
             if (scheduledForRemoval.Count > 0)
             {
                 browser.RemoveCookies(scheduledForRemoval);
-                // Reset clears the baseline and the schedule after deletion.
+                // Reset clears the schedule after deletion; the cookies left become the baseline.
                 Reset();
+                originalCollection.AddRange(browser.SaveCookies(storagePath));
             }
         }
 
