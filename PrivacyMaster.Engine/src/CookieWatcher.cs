@@ -88,7 +88,6 @@ namespace PrivacyMaster.Engine
 
         public void ScheduleCookiesForRemoval(List<CookieInfo> cookies)
         {
-            CookieInfo current = default;
 			foreach (CookieInfo cookieInfo in cookies)
 			{
 				// Cookies of other browsers are skipped, so one shared list can feed every
@@ -97,28 +96,19 @@ namespace PrivacyMaster.Engine
 				{
 					continue;
 				}
-				else
-				{
-					current = cookieInfo;
-				}
-				scheduledForRemoval.Add(current);
+				scheduledForRemoval.Add(cookieInfo);
 			}
 		}
 
 		public void RemoveNewCookies(List<CookieInfo> cookies)
 		{
-			CookieInfo current = default;
 			foreach (CookieInfo cookieInfo in cookies)
 			{
 				if (cookieInfo.Browser != browser.BrowserType)
 				{
 					continue;
                 }
-                else
-                {
-                    current = cookieInfo;
-                }
-                scheduledForRemoval.Add(current);
+                scheduledForRemoval.Add(cookieInfo);
             }
             RemoveNewCookies();
         }
