@@ -12,8 +12,7 @@ internal sealed class ResourceImages {
 
     internal static ResourceManager GetResourceManager() {
         if (object.ReferenceEquals(resourceManager, null)) {
-            ResourceManager manager = new ResourceManager(kh.eze(-1949896158), typeof(ResourceImages).Assembly);
-            resourceManager = manager;
+            resourceManager = new ResourceManager(kh.eze(-1949896158), typeof(ResourceImages).Assembly);
         }
         return resourceManager;
     }
@@ -27,8 +26,7 @@ internal sealed class ResourceImages {
     }
 
     internal static Icon GetIconResource() {
-        object resource = GetResourceManager().GetObject(kh.eze(-1949897855), resourceCulture);
-        return (Icon)resource;
+        return (Icon)GetResourceManager().GetObject(kh.eze(-1949897855), resourceCulture);
     }
 
     internal static UnmanagedMemoryStream GetStreamResource() {
